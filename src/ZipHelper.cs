@@ -22,10 +22,9 @@ namespace MedicalDisc.NET
           ZipHelper.noerror = true;
           ZipFile archive = new ZipFile(zipFileName);
           archive.ZipError += new EventHandler<ZipErrorEventArgs>(zf_ZipError);
+          if (passWord != "")
+              archive.Password = passWord;
           archive.AddFile(pathToFile);
-          // The password is set after AddFile, and DotNetZip applies the current password to
-          // entries as they are added, so this file may be saved unencrypted.
-          archive.Password = passWord;
           archive.Save();              
           archive.ZipError -= new EventHandler<ZipErrorEventArgs>(zf_ZipError);
           return ZipHelper.noerror;
@@ -63,6 +62,7 @@ namespace MedicalDisc.NET
           // Only records that an error happened; the error itself is not kept, so callers learn
           // just true or false.
           ZipHelper.noerror = false;  
+          e.CurrentEntry.ZipErrorAction = ZipErrorAction.Skip;
 
       }
   }
