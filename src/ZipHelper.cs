@@ -40,11 +40,9 @@ namespace MedicalDisc.NET
           ZipFile archive = new ZipFile(zipFileName);
           archive.ZipError += new EventHandler<ZipErrorEventArgs>(zf_ZipError);
           archive.AddProgress += new EventHandler<AddProgressEventArgs>(zf_AddProgress);
-          // Every file below pathName is taken whatever the recursive flag says, and the folder
-          // layout is dropped because each file is placed at the archive root.
-          string[] filenames = Directory.GetFiles(pathName, "*.*", SearchOption.AllDirectories);
-          // Two files with the same name in different subfolders would collide at the root, and
-          // DotNetZip throws on a duplicate entry name.
+          if (passWrod != "")
+              archive.Password = passWrod;
+          string[] filenames = Directory.GetFiles(pathName, "*.*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
           archive.AddFiles(filenames, true, "\\");
           archive.Save();
           archive.ZipError -= new EventHandler<ZipErrorEventArgs>(zf_ZipError);

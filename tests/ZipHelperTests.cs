@@ -57,5 +57,32 @@ namespace MedicalDisc.NET.Tests
         Assert.False(ZipHelper.AddFileToZip(file, "", Path.Combine(folder, "locked.zip")));
       }
     }
+
+    [Fact]
+    public void AddFolderToZipFollowsRecursiveAndPassword()
+    {
+      string folder = NewFolder();
+      string images = Path.Combine(folder, "images");
+      Directory.CreateDirectory(Path.Combine(images, "series"));
+      File.WriteAllText(Path.Combine(images, "top.dcm"), "top");
+      File.WriteAllText(Path.Combine(images, "series", "deep.dcm"), "deep");
+
+      Assert.True(ZipHelper.AddFolderToZip(images, "pw", false, Path.Combine(folder, "top.zip")));
+      using (ZipFile zip = ZipFile.Read(Path.Combine(folder, "top.zip")))
+      {
+        Assert.EndsWith("top.dcm", Assert.Single(zip.Entries).FileName);
+      }
+
+      Assert.True(ZipHelper.AddFolderToZip(images, "pw", true, Path.Combine(folder, "all.zip")));
+      using (ZipFile zip = ZipFile.Read(Path.Combine(folder, "all.zip")))
+      {
+        Assert.Equal(2, zip.Count);
+        foreach (ZipEntry entry in zip.Entries)
+        {
+          Assert.True(entry.UsesEncryption);
+          Assert.Contains(ReadEntry(entry, "pw"), new[] { "top", "deep" });
+        }
+      }
+    }
   }
 }
