@@ -20,13 +20,15 @@ namespace MedicalDisc.NET
           // The flag is static and shared, so it is reset before each archive; two archives built
           // at once on different threads would report each other's errors.
           ZipHelper.noerror = true;
-          ZipFile archive = new ZipFile(zipFileName);
-          archive.ZipError += new EventHandler<ZipErrorEventArgs>(zf_ZipError);
-          if (passWord != "")
-              archive.Password = passWord;
-          archive.AddFile(pathToFile);
-          archive.Save();              
-          archive.ZipError -= new EventHandler<ZipErrorEventArgs>(zf_ZipError);
+          using (ZipFile archive = new ZipFile(zipFileName))
+          {
+              archive.ZipError += new EventHandler<ZipErrorEventArgs>(zf_ZipError);
+              if (passWord != "")
+                  archive.Password = passWord;
+              archive.AddFile(pathToFile);
+              archive.Save();              
+              archive.ZipError -= new EventHandler<ZipErrorEventArgs>(zf_ZipError);
+          }
           return ZipHelper.noerror;
       }
 
@@ -37,15 +39,17 @@ namespace MedicalDisc.NET
       public static bool AddFolderToZip(string pathName, string passWrod, bool recursive, string zipFileName)
       {
           ZipHelper.noerror = true;
-          ZipFile archive = new ZipFile(zipFileName);
-          archive.ZipError += new EventHandler<ZipErrorEventArgs>(zf_ZipError);
-          archive.AddProgress += new EventHandler<AddProgressEventArgs>(zf_AddProgress);
-          if (passWrod != "")
-              archive.Password = passWrod;
-          string[] filenames = Directory.GetFiles(pathName, "*.*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
-          archive.AddFiles(filenames, true, "\\");
-          archive.Save();
-          archive.ZipError -= new EventHandler<ZipErrorEventArgs>(zf_ZipError);
+          using (ZipFile archive = new ZipFile(zipFileName))
+          {
+              archive.ZipError += new EventHandler<ZipErrorEventArgs>(zf_ZipError);
+              archive.AddProgress += new EventHandler<AddProgressEventArgs>(zf_AddProgress);
+              if (passWrod != "")
+                  archive.Password = passWrod;
+              string[] filenames = Directory.GetFiles(pathName, "*.*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
+              archive.AddFiles(filenames, true, "\\");
+              archive.Save();
+              archive.ZipError -= new EventHandler<ZipErrorEventArgs>(zf_ZipError);
+          }
           return ZipHelper.noerror;
       }
 
